@@ -310,9 +310,9 @@ public partial class MainWindow
                 string name = row.Name;
                 text = await Task.Run(() => WifiStore.Delete(name));
             }
-            catch (WlanException e)
+            catch (WlanException ex)
             {
-                text = Explain(e);
+                text = Explain(ex);
             }
             finally
             {
@@ -339,7 +339,7 @@ public partial class MainWindow
     {
         if (base.IsLoaded)
         {
-            ThemeMode mode = ((sender == ThemeLight) ? ThemeMode.Light : ((sender == ThemeDark) ? ThemeMode.Dark : ThemeMode.Auto));
+            ThemeMode mode = ((sender == ThemeLight) ? KWiFiBackup.ThemeMode.Light : ((sender == ThemeDark) ? KWiFiBackup.ThemeMode.Dark : KWiFiBackup.ThemeMode.Auto));
             Theme.SetMode(mode);
         }
     }
