@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Threading.Tasks;
 using System.Windows;
@@ -55,11 +54,11 @@ public partial class MainWindow
         Theme.Attach(this);
         // The first refresh runs on Loaded rather than in the constructor, so the constructor
         // doesn't wait on the load.
-        base.Loaded += async delegate
+        Loaded += async delegate
         {
             await RefreshAsync();
         };
-        base.Closing += delegate(object? _, CancelEventArgs e)
+        Closing += delegate(object? _, CancelEventArgs e)
         {
             e.Cancel = _saving;
         };
@@ -72,8 +71,8 @@ public partial class MainWindow
     /// </summary>
     private async Task RefreshAsync()
     {
-        base.Cursor = Cursors.Wait;
-        base.IsEnabled = false;
+        Cursor = Cursors.Wait;
+        IsEnabled = false;
         string problem = null;
         IReadOnlyList<StoredNetwork> networks = Array.Empty<StoredNetwork>();
         IReadOnlyList<WifiProfile> leftovers = Array.Empty<WifiProfile>();
@@ -105,25 +104,25 @@ public partial class MainWindow
         }
         finally
         {
-            base.Cursor = null;
-            base.IsEnabled = true;
+            Cursor = null;
+            IsEnabled = true;
         }
         // Unhooks the old rows so they no longer call UpdateSelection after being replaced.
         foreach (NetworkRow row in _rows)
         {
-            row.PropertyChanged -= new PropertyChangedEventHandler(Row_PropertyChanged);
+            row.PropertyChanged -= Row_PropertyChanged;
         }
         // New rows start with the current Show passwords state and are sorted by name without
         // regard to case, using the current culture.
-        _rows = networks.Select((StoredNetwork network) => new NetworkRow(network)
+        _rows = networks.Select(network => new NetworkRow(network)
             {
                 ShowPassword = ShowPasswords.IsChecked == true
             })
-            .OrderBy((NetworkRow row) => row.Name, StringComparer.CurrentCultureIgnoreCase)
+            .OrderBy(row => row.Name, StringComparer.CurrentCultureIgnoreCase)
             .ToList();
-        foreach (NetworkRow row2 in _rows)
+        foreach (NetworkRow row in _rows)
         {
-            row2.PropertyChanged += new PropertyChangedEventHandler(Row_PropertyChanged);
+            row.PropertyChanged += Row_PropertyChanged;
         }
         NetworkList.ItemsSource = _rows;
         ListTitle.Text = string.Format(L.Main_ListTitle, _rows.Count);
@@ -225,7 +224,7 @@ public partial class MainWindow
     /// </summary>
     private void UpdateSelection()
     {
-        int count = _rows.Count((NetworkRow r) => r.Selected);
+        int count = _rows.Count(r => r.Selected);
         SelectionText.Text = ((_rows.Count == 0) ? "" : string.Format(L.Main_Selected, count, _rows.Count));
         SaveButton.IsEnabled = count > 0;
     }
@@ -300,8 +299,8 @@ public partial class MainWindow
         NetworkRow row = (sender as FrameworkElement)?.DataContext as NetworkRow;
         if (row != null && MessageWindow.Show(this, L.Delete_Title, string.Format(L.Delete_Confirm, row.Name), MessageKind.Question, L.Delete_Yes, L.Button_Cancel))
         {
-            base.Cursor = Cursors.Wait;
-            base.IsEnabled = false;
+            Cursor = Cursors.Wait;
+            IsEnabled = false;
             string text;
             try
             {
@@ -316,8 +315,8 @@ public partial class MainWindow
             }
             finally
             {
-                base.Cursor = null;
-                base.IsEnabled = true;
+                Cursor = null;
+                IsEnabled = true;
             }
             if (text == null)
             {
@@ -337,7 +336,7 @@ public partial class MainWindow
     /// </summary>
     private void Theme_Checked(object sender, RoutedEventArgs e)
     {
-        if (base.IsLoaded)
+        if (IsLoaded)
         {
             ThemeMode mode = ((sender == ThemeLight) ? KWiFiBackup.ThemeMode.Light : ((sender == ThemeDark) ? KWiFiBackup.ThemeMode.Dark : KWiFiBackup.ThemeMode.Auto));
             Theme.SetMode(mode);
@@ -359,7 +358,6 @@ public partial class MainWindow
     /// </summary>
     private async void Save_Click(object sender, RoutedEventArgs e)
     {
-        string password;
         List<NetworkRow> selected = (from r in _rows
             where r.Selected
             orderby r.Network.Order
@@ -385,12 +383,12 @@ public partial class MainWindow
                 {
                     // The content is built on the UI thread from the selected rows before the
                     // window is disabled.
-                    BackupContent content = new BackupContent(Environment.MachineName, DateTime.UtcNow, selected.Select((NetworkRow r) => r.Network.Profile.Xml).ToList());
+                    BackupContent content = new BackupContent(Environment.MachineName, DateTime.UtcNow, selected.Select(r => r.Network.Profile.Xml).ToList());
                     // A null password means the backup is written unencrypted, which later shows
                     // the warning message instead of the success one.
-                    password = dialog.Password;
-                    base.Cursor = Cursors.Wait;
-                    base.IsEnabled = false;
+                    string password = dialog.Password;
+                    Cursor = Cursors.Wait;
+                    IsEnabled = false;
                     _saving = true;
                     try
                     {
@@ -410,8 +408,8 @@ public partial class MainWindow
                     finally
                     {
                         _saving = false;
-                        base.Cursor = null;
-                        base.IsEnabled = true;
+                        Cursor = null;
+                        IsEnabled = true;
                     }
                     string text = string.Format((selected.Count == 1) ? L.Save_DoneOne : L.Save_DoneMany, selected.Count, file.FileName);
                     text = text + "\n\n" + ((password == null) ? L.Save_DonePlain : L.Save_DoneEncrypted);
