@@ -5,7 +5,6 @@
  */
 using System.Windows;
 using System.Windows.Controls;
-using KWiFiBackup.Wlan;
 
 namespace KWiFiBackup;
 
@@ -62,11 +61,11 @@ public partial class MessageWindow : Window
 
     private void Yes_Click(object sender, RoutedEventArgs e)
     {
-        base.DialogResult = true;
+        DialogResult = true;
     }
 
     private void No_Click(object sender, RoutedEventArgs e)
     {
-        base.DialogResult = false;
+        DialogResult = false;
     }
 }

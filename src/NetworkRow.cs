@@ -207,44 +207,44 @@ public sealed class NetworkRow : INotifyPropertyChanged
         // Every selectable row starts selected.
         _selected = CanSelect;
         QrPayload = WifiQr.Payload(profile);
-        List<string> list = new List<string>();
+        List<string> notes = new List<string>();
         if (!string.Equals(profile.Ssid, profile.Name, System.StringComparison.Ordinal))
         {
-            list.Add(string.Format(L.Note_Ssid, profile.Ssid));
+            notes.Add(string.Format(L.Note_Ssid, profile.Ssid));
         }
         if (profile.Hidden)
         {
-            list.Add(L.Note_Hidden);
+            notes.Add(L.Note_Hidden);
         }
         if (!profile.ConnectsAutomatically)
         {
-            list.Add(L.Note_Manual);
+            notes.Add(L.Note_Manual);
         }
         if (network.PerUser)
         {
-            list.Add(L.Note_PerUser);
+            notes.Add(L.Note_PerUser);
         }
         if (profile.IsEnterprise)
         {
-            list.Add(L.Note_Enterprise);
+            notes.Add(L.Note_Enterprise);
         }
         // As in Disabled, the key-protected note appears only when group policy doesn't already
         // apply.
         if (network.GroupPolicy)
         {
-            list.Add(L.Note_GroupPolicy);
+            notes.Add(L.Note_GroupPolicy);
         }
         else if (profile.KeyProtected)
         {
-            list.Add(L.Note_KeyProtected);
+            notes.Add(L.Note_KeyProtected);
         }
         // A hidden, manual-connect network, for example, gives two notes joined by a middle dot;
         // an empty Note collapses its line.
-        Note = string.Join(" · ", list);
+        Note = string.Join(" · ", notes);
     }
 
     private void Changed(string property)
     {
-        this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(property));
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(property));
     }
 }
